@@ -492,8 +492,7 @@ public class Fases {
 
 	public static int GetNumCanicasFase()
 	{
-		// Uses whichever level f last held, which is the current level only if another method here
-		// has just set it.
+		f = arFases [idStrFase];
 		return f.canicasAchieved;
 	}
 	
