@@ -18,7 +18,6 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
-		public GameObject gameObject;
 	}
 
 	public class MonoBehaviour : Component
@@ -45,8 +44,6 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T c = new T();
-			c.gameObject = this;
-			c.name = name;
 			components.Add(c);
 			return c;
 		}
