@@ -514,10 +514,9 @@ public class Fases {
 	{
 		get
 		{	f = arFases [idStrFase];
-			// The intro message shows when either text or image is non-null. string.Empty still
-			// counts as present, so "musical_scale" shows it while "electric_jump", with nulls,
-			// does not.
-			if(f.missatge != null || f.missatgeTx != null)
+			// The intro message shows when either text or image is present. Null and
+			// string.Empty both count as absent.
+			if(!string.IsNullOrEmpty(f.missatge) || !string.IsNullOrEmpty(f.missatgeTx))
 			{
 				return true;
 			}

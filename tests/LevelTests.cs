@@ -25,7 +25,7 @@ public class LevelTests
 		Assert.False(Fases.FlagMissatgeInit);
 		Assert.True(Fases.GetFlagAngleAccepted());
 		Fases.IdStrFase = "musical_scale";
-		Assert.True(Fases.FlagMissatgeInit);
+		Assert.False(Fases.FlagMissatgeInit);
 	}
 
 	[Fact]
