@@ -482,8 +482,7 @@ public class Fases {
 		f = arFases [idStrFase];
 		// Compares what these shots would earn against the stored best. An equal score does not
 		// count as improved.
-		int aux = f.NumCanicas (shots);
-		if(aux > f.canicasAchieved)
+		if(f.NumCanicas (shots) > f.canicasAchieved)
 		{
 			return true;
 		}
@@ -544,31 +543,27 @@ public class Fases {
 	public static string ShotsBest()
 	{
 		f = arFases [idStrFase];
-		string s = f.shotsBest.ToString();
-		return s;
+		return f.shotsBest.ToString();
 	}
 	// retorna string número de tirades minimes que vull en la fase
 	public static string ShotsMin()
 	{
 		f = arFases [idStrFase];
 		// Reports one less than the loser threshold. A shotsLoser of 3 shows "2".
-		string s = (f.shotsLoser-1).ToString();
-		return s;
+		return (f.shotsLoser-1).ToString();
 	}
 	// retorna string número de tirades que vull no passar
 	public static string ShotsLose()
 	{
 		f = arFases [idStrFase];
-		string s = f.shotsLoser.ToString();
-		return s;
+		return f.shotsLoser.ToString();
 	}
 	
 	// retorna int número de canicas segons el número de tirades que ha fet el jugador
 	public static int NumCanicas(int shots)
 	{
 		f = arFases [idStrFase];
-		int _v = f.NumCanicas(shots);
-		return _v;
+		return f.NumCanicas(shots);
 	}
 
 	/**
