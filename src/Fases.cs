@@ -60,7 +60,7 @@ public class Fases {
 	{
 		// The menu controller is missing in gameplay scenes, so a failed lookup is ignored and
 		// menuController keeps its previous value. FaseLoad is the only caller that uses it.
-		try {menuController = GameObject.Find("MenuController").GetComponent<MenuController>();}catch(Exception e){}
+		try {menuController = GameObject.Find("MenuController").GetComponent<MenuController>();}catch(Exception){}
 		guiSkin = Resources.Load ("skCanicas") as GUISkin;
 		// Everything inside runs once per session. Only the skin, the menu controller lookup, the
 		// grid and the slider are rebuilt on every call.
@@ -267,7 +267,7 @@ public class Fases {
 			idFase = value;
 			// Maps a position to a level by dictionary enumeration order, so the order of the Add
 			// calls in Init is the level order. An index outside 0..Count-1 throws.
-			idStrFase = arFases.ElementAt(idFase).Key.ToString();
+			idStrFase = arFases.ElementAt(idFase).Key;
 			IdDeco = arFases[idStrFase].GetIdDeco();
 		}
 	}
@@ -304,9 +304,7 @@ public class Fases {
 			GUI.BeginGroup (sli.GetRectFoli());// group del foli
 			
 				// PINTAR BOTONS (primer busco el foli que li toca a cadascun => IdxFolii(i)) I EN DINTRE EL DIBUJO AMB LA POSICIO (PosInFolii(i))
-				i = 0;
-				// Only cells of the pages the slider may show are visited. The earlier i = 0 is
-				// always overwritten.
+				// Only cells of the pages the slider may show are visited.
 				i = grid.CellToDrawFirst(sli);
 				while (i < grid.CellToDrawLast(sli))
 				{
